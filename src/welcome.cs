@@ -1,0 +1,44 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+public class welcome : MonoBehaviour
+{
+    public Text t;
+    /// <summary>
+    /// Static, so the value carries over between scene loads.
+    /// </summary>
+    public static float timer = 5;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+
+        // First tick is immediate, so 5 counts down to 4 at once and the scene changes after about
+        // four seconds.
+        InvokeRepeating("Timer", 0, 1);
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+
+        if (timer <= 0)
+        {
+
+            SceneManager.LoadScene("start"); 
+
+        }
+    }
+
+    void Timer()
+    {
+
+        timer -= 1;
+        int minutes = (int)timer / 60;
+        int seconds = (int)timer % 60;
+        t.text = "Time left:" + minutes + ":" + seconds;
+    }
+}
