@@ -101,8 +101,7 @@ public class colour : MonoBehaviour
 
         timer -= 1;
         int minutes = (int)timer / 60;
-        // Seconds are not zero-padded, so 65 shows as "1:5".
         int seconds = (int)timer % 60;
-        t1.text = "Time left:" + minutes + ":" + seconds;
+        t1.text = "Time left:" + minutes + ":" + seconds.ToString("00");
     }
 }

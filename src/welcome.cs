@@ -39,6 +39,6 @@ public class welcome : MonoBehaviour
         timer -= 1;
         int minutes = (int)timer / 60;
         int seconds = (int)timer % 60;
-        t.text = "Time left:" + minutes + ":" + seconds;
+        t.text = "Time left:" + minutes + ":" + seconds.ToString("00");
     }
 }

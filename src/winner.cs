@@ -37,7 +37,7 @@ public class winner : MonoBehaviour
         timer -= 1;
         int minutes = (int)timer / 60;
         int seconds = (int)timer % 60;
-        t.text = "Time left:" + minutes + ":" + seconds;
+        t.text = "Time left:" + minutes + ":" + seconds.ToString("00");
     }
 
 }

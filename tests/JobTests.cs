@@ -26,7 +26,7 @@ public class JobTests
     {
         Assert.Contains("r = 1, g = 1, b = 1", Run("play", "wait 1", "hit Box"));
         Assert.DoesNotContain("r = 1, g = 1, b = 1", Run("hit Wall"));
-        Assert.Contains("Time left:1:5", Run("wait 44"));
+        Assert.Contains("Time left:1:05", Run("wait 44"));
         Assert.Contains("Hurry up! Color { r = 0", Run("wait 44"));
         Assert.Contains("Hurry up! Color { r = 1", Run("wait 0.02", "hit Wall"));
         Assert.Equal(20, colour.timer);
@@ -41,7 +41,7 @@ public class JobTests
         Assert.StartsWith("Game", Run("play", "enter start"));
         Assert.Contains("Time left:1:59", Run("wait 1"));
         Assert.StartsWith("winner", Run("enter dest"));
-        Assert.Contains("Time left:0:4", Run("wait 0.02"));
+        Assert.Contains("Time left:0:04", Run("wait 0.02"));
         Assert.StartsWith("Menu", Run("wait 4"));
     }
 
