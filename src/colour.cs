@@ -9,7 +9,7 @@ public class colour : MonoBehaviour
     
     public Text t1;
     /// <summary>
-    /// Static, so the value carries over between scene loads of this class.
+    /// Static, so the value carries over into the start scene; it goes back to 120 when a round ends.
     /// </summary>
     public static float timer = 120;
     private Renderer rend;
@@ -39,7 +39,7 @@ public class colour : MonoBehaviour
 
         if (timer <= 0)
         {
-
+            timer = 120;
             SceneManager.LoadScene("Menu");
         }
 
@@ -74,6 +74,7 @@ public class colour : MonoBehaviour
 
         if (other.CompareTag("dest"))
         {
+            timer = 120;
             SceneManager.LoadScene("winner");
         }
     }

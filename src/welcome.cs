@@ -6,7 +6,7 @@ public class welcome : MonoBehaviour
 {
     public Text t;
     /// <summary>
-    /// Static, so the value carries over between scene loads.
+    /// Static; it goes back to 5 when the countdown ends.
     /// </summary>
     public static float timer = 5;
 
@@ -27,7 +27,7 @@ public class welcome : MonoBehaviour
 
         if (timer <= 0)
         {
-
+            timer = 5;
             SceneManager.LoadScene("start"); 
 
         }

@@ -7,7 +7,7 @@ public class winner : MonoBehaviour
     public Text t;
 
     /// <summary>
-    /// Static, so the value carries over between scene loads.
+    /// Static; it goes back to 5 when the countdown ends.
     /// </summary>
     public static float timer = 5;
 
@@ -25,7 +25,7 @@ public class winner : MonoBehaviour
         
 
         if (timer <= 0) {
-
+            timer = 5;
             SceneManager.LoadScene("Menu"); 
 
         }

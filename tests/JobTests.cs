@@ -33,16 +33,21 @@ public class JobTests
         Assert.DoesNotContain("Hurry", Run("wait 0.5"));
         Assert.Contains("Hurry", Run("wait 0.5"));
         Assert.StartsWith("Menu", Run("wait 20"));
+        Assert.Contains("Time left:1:59", Run("play", "wait 1"));
     }
 
     [Fact]
     public void GoalAndWinnerCountdown()
     {
         Assert.StartsWith("Game", Run("play", "enter start"));
-        Assert.Contains("Time left:1:59", Run("wait 1"));
-        Assert.StartsWith("winner", Run("enter dest"));
-        Assert.Contains("Time left:0:04", Run("wait 0.02"));
-        Assert.StartsWith("Menu", Run("wait 4"));
+        for (int round = 0; round < 2; round++)
+        {
+            Assert.Contains("Time left:1:59", Run("wait 1"));
+            Assert.StartsWith("winner", Run("enter dest"));
+            Assert.Contains("Time left:0:04", Run("wait 0.02"));
+            Assert.StartsWith("Menu", Run("wait 4"));
+            Run("play");
+        }
     }
 
     [Fact]
