@@ -54,7 +54,7 @@ public class JobTests
     public void LeavingStartAndWelcomeCountdown()
     {
         Assert.StartsWith("Game", Run("play", "wait 10", "leave dest"));
-        Assert.StartsWith("welcome", Run("leave start"));
+        Assert.StartsWith("welcome", Run("leave start", "wait 4.02", "leave start"));
         Assert.StartsWith("start", Run("wait 4.02"));
         Assert.Contains("Time left:1:49", Run("wait 0.02"));
     }
